@@ -1,0 +1,7 @@
+namespace Daltevel.FMSearch.Business.Entities.InGame
+{
+    public class BaseObject
+    {
+        public int MemoryAddress { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Daltevel.FMSearch.Business.Entities.InGame
+{
+    public class Country : BaseObject
+    {
+    }
+}

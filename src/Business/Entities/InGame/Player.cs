@@ -1,0 +1,7 @@
+namespace Daltevel.FMSearch.Business.Entities.InGame
+{
+    public class Player : BaseObject
+    {
+        public int ID { get; set; }
+    }
+}
