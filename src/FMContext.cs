@@ -183,6 +183,9 @@ namespace Daltevel.FMSearch.Interface
             this.Cities = null;
             this.Stadiums = null;
             this.NonPlayingStaff = null;
+            this.HumanManagers = null;
+            this.Leagues = null;
+            this.Weather = null;
         }
     }
 }
