@@ -18,7 +18,7 @@ namespace Daltevel.FMSearch.Interface
 
             MemoryStream ms = new MemoryStream();
 
-            using (BinaryWriter bw = new BinaryWriter(ms))
+            using (BinaryWriter bw = new BinaryWriter(ms, System.Text.Encoding.UTF8, true))
             {
                 // Start of fls file
                 bw.Write(new byte[] { 0x02, 0x01, 0x66, 0x6C, 0x73, 0x2E, 0x01, 0x00, 0x00, 0x01, 0xC0, 0xD6, 0x64, 0x00 });
@@ -44,6 +44,7 @@ namespace Daltevel.FMSearch.Interface
                 bw.Write(0x00);
             }
             
+            ms.Position = 0;
             return ms;
         }
 

@@ -91,7 +91,7 @@ namespace Daltevel.FMSearch.Tests
                 0x02, 0x01, 0x66, 0x6C, 0x73, 0x2E, 0x01, 0x00, 0x00, 0x01, 0xC0, 0xD6, 0x64, 0x00,
                 2, 0, 0, 0, 0x41, 0, 0x62, 0, 0, 0,
                 3, 0, 0, 0, 0x2C, 1, 0, 0, 7, 0, 0, 0, 0x2C, 1, 0, 0, 0, 0, 0, 0
-            }, Common.CreateShortlist("Ab", new List<Player> { first, new Player { ID = 7 }, first }).ToArray());
+            }, new BinaryReader(Common.CreateShortlist("Ab", new List<Player> { first, new Player { ID = 7 }, first })).ReadBytes(99));
         }
     }
 }
