@@ -24,20 +24,20 @@ namespace Daltevel.FMSearch.Interface
                 bw.Write(new byte[] { 0x02, 0x01, 0x66, 0x6C, 0x73, 0x2E, 0x01, 0x00, 0x00, 0x01, 0xC0, 0xD6, 0x64, 0x00 });
 
                 // Name of file
-                bw.Write(FromIntToHex(name.Length));
+                bw.Write(FromIntToBytes(name.Length));
                 // The length written above counts characters, while the name itself takes two
                 // bytes per character.
-                bw.Write(FromStringToHex(name));
+                bw.Write(FromStringToBytes(name));
 
                 bw.Write(new byte[] { 0x00, 0x00 });
 
                 // Ids of players 
-                bw.Write(FromIntToHex(ids.Length));
+                bw.Write(FromIntToBytes(ids.Length));
 
                 foreach (var id in ids)
                 {
                     // Player id
-                    bw.Write(FromIntToHex(id));
+                    bw.Write(FromIntToBytes(id));
                 }
 
                 // End of fls file
@@ -51,7 +51,7 @@ namespace Daltevel.FMSearch.Interface
         /// <summary>
         /// Low byte first, so 300 gives 2C 01 00 00.
         /// </summary>
-        private static byte[] FromIntToHex(int value)
+        private static byte[] FromIntToBytes(int value)
         {
             byte[] num = new byte[4];
 
@@ -66,7 +66,7 @@ namespace Daltevel.FMSearch.Interface
         /// <summary>
         /// Two bytes per character, low byte first, so "Ab" gives 41 00 62 00.
         /// </summary>
-        private static byte[] FromStringToHex(string value)
+        private static byte[] FromStringToBytes(string value)
         {
             List<byte> chars = new List<byte>();
 
